@@ -12,6 +12,7 @@ using StardewModdingAPI.Events;
 using Object = StardewValley.Object;
 using StardewValley.Locations;
 using xTile.Dimensions;
+using Rectangle = Microsoft.Xna.Framework.Rectangle;
 
 namespace currentProduce
 {
