@@ -139,7 +139,8 @@ namespace currentProduce
             // a missing resource gives null, and that texture is then null when drawn.
             var stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("currentProduce.Resources." + name + ".png");
             if (stream != null)
-                return Texture2D.FromStream(Game1.graphics.GraphicsDevice, stream);
+                using (stream)
+                    return Texture2D.FromStream(Game1.graphics.GraphicsDevice, stream);
             return null;
         }
     }
