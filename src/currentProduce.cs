@@ -1,18 +1,10 @@
 using System;
 using System.Reflection;
-using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using StardewValley;
-using StardewValley.Menus;
-using StardewValley.BellsAndWhistles;
 using StardewModdingAPI;
-using StardewModdingAPI.Inheritance;
 using StardewModdingAPI.Events;
-using Object = StardewValley.Object;
-using StardewValley.Locations;
-using xTile.Dimensions;
-using Rectangle = Microsoft.Xna.Framework.Rectangle;
 
 namespace currentProduce
 {

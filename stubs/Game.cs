@@ -84,30 +84,11 @@ namespace StardewValley
                 && position.Y >= view.Y - distance && position.Y <= view.Y + view.Height + distance;
         }
     }
-
-    public class Object
-    {
-    }
 }
 
 namespace StardewValley.Menus
 {
     public class IClickableMenu
-    {
-    }
-}
-
-// Empty, so that the mod's imports of these namespaces compile.
-namespace StardewValley.BellsAndWhistles
-{
-    public class Unused
-    {
-    }
-}
-
-namespace StardewValley.Locations
-{
-    public class Unused
     {
     }
 }

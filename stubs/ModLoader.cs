@@ -34,11 +34,3 @@ namespace StardewModdingAPI.Events
         }
     }
 }
-
-// Empty, so that the mod's import of this namespace compiles.
-namespace StardewModdingAPI.Inheritance
-{
-    public class Unused
-    {
-    }
-}
