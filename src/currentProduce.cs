@@ -48,7 +48,7 @@ namespace currentProduce
         void Events_drawAn(object sender, EventArgs e)
         {
             // Skipping while a menu is open keeps icons from drawing over it.
-            if (StardewValley.Game1.currentLocation != null && StardewValley.Game1.activeClickableMenu == null)
+            if (Game1.currentLocation != null && Game1.activeClickableMenu == null)
             {
                 // Cycle through each animal
                 foreach (Character c in Game1.getFarm().getAllFarmAnimals())
@@ -65,9 +65,7 @@ namespace currentProduce
                             // A 1 by 1 white texture, created once on the first draw that reaches
                             // this point.
                             whitePixel = new Texture2D(Game1.graphics.GraphicsDevice, 1, 1);
-                            Color[] color;
-                            color = new Color[] { Color.White };
-                            whitePixel.SetData(color);
+                            whitePixel.SetData(new Color[] { Color.White });
                         }
 
                         // Begin Drawing
