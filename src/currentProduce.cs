@@ -23,7 +23,7 @@ namespace currentProduce
         public override void Entry(params object[] objects)
         {
             // Icons are redrawn on every draw tick.
-            GraphicsEvents.DrawTick += Events_drawAn;
+            GraphicsEvents.DrawTick += Events_DrawTick;
 
             PlayerEvents.LoadedGame += gameload;
 
@@ -45,7 +45,7 @@ namespace currentProduce
             }
         }
 
-        void Events_drawAn(object sender, EventArgs e)
+        void Events_DrawTick(object sender, EventArgs e)
         {
             // Skipping while a menu is open keeps icons from drawing over it.
             if (Game1.currentLocation != null && Game1.activeClickableMenu == null)
